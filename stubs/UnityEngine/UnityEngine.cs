@@ -94,7 +94,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 forward = new Vector3 (0, 0, 1);
+		public static Vector3 forward => new Vector3 (0, 0, 1);
 		public float magnitude => MathF.Sqrt (x * x + y * y + z * z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
 		public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
@@ -108,7 +108,7 @@ namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero;
+		public static Vector2 zero => new ();
 	}
 	public static class Time { public static float deltaTime; }
 	public enum TouchPhase { Began, Moved }
