@@ -39,8 +39,8 @@ public static class Example {
 
 	// One finger down at (x, y) in that phase, or none when phase is null, for a frame.
 	public static void Touch (TouchPhase? phase, float x, float y) {
-		Input.touches = phase == null ? new Touch [0] : new [] { new Touch { phase = phase.Value } };
 		Input.mousePosition = new Vector3 (x, y, 0);
+		Input.touches = phase == null ? new Touch [0] : new [] { new Touch { phase = phase.Value, position = Input.mousePosition } };
 		Engine.Frame (0.1f);
 	}
 

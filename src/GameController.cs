@@ -16,7 +16,7 @@ public class GameController : MonoBehaviour {
 
 				// The ray has zero length, so it only finds a 2D collider lying exactly under the
 				// touch point.
-				RaycastHit2D raycastHit = Physics2D.Raycast((Vector2) Camera.main.ScreenToWorldPoint( Input.mousePosition ), Vector2.zero );
+				RaycastHit2D raycastHit = Physics2D.Raycast((Vector2) Camera.main.ScreenToWorldPoint( nextTouch.position ), Vector2.zero );
 
 				if( raycastHit.collider != null )
 				{
@@ -30,18 +30,12 @@ public class GameController : MonoBehaviour {
 
 				}
 
-				// Rotation runs on the first frame of a touch too, using the drag start just
-				// stored by Selected.
-				if (CurrentObject){
-					CurrentObject.DoRotate ();
-					
-				}
-
 			}
-			else{
-				if (CurrentObject)
-					CurrentObject.DoRotate();
-			}
+			
+		}
+		// Rotation runs once a frame, using the drag start that Selected may just have stored.
+		if (CurrentObject){
+			CurrentObject.DoRotate ();
 			
 		}
 

@@ -40,13 +40,17 @@ public class GameTests {
 		Touch (Moved, -3, -1);
 		Assert.Equal (12, At ("launcher").rotation.eulerAngles.z, 3);
 		Touch (Moved, -3, 1);
-		Touch (Moved, -3, 1);
+		// Two fingers turn it no faster.
+		Input.touches = new Touch [2];
+		Engine.Frame (0.1f);
 		Assert.Equal (-12, At ("launcher").rotation.eulerAngles.z, 3);
-		// Once the finger lifts, a drag from empty space turns nothing.
+		// After the lift, only a second finger on it selects it.
 		Touch (null, -3, 1);
 		Touch (Began, 5, 5);
+		Input.touches = new [] { Input.touches [0], new Touch { position = new Vector3 (-3, 0, 0) } };
+		Engine.Frame (0.1f);
 		Touch (Moved, 5, 3);
-		Assert.Equal (-12, At ("launcher").rotation.eulerAngles.z, 3);
+		Assert.Equal (0, At ("launcher").rotation.eulerAngles.z, 3);
 	}
 
 	[Fact]

@@ -112,7 +112,7 @@ namespace UnityEngine {
 	}
 	public static class Time { public static float deltaTime; }
 	public enum TouchPhase { Began, Moved }
-	public struct Touch { public TouchPhase phase; }
+	public struct Touch { public TouchPhase phase; public Vector3 position; }
 	public static class Input {
 		public static Touch[] touches = new Touch [0];
 		public static int touchCount => touches.Length;
