@@ -16,7 +16,7 @@ public class GameController : MonoBehaviour {
 
 				// The ray has zero length, so it only finds a 2D collider lying exactly under the
 				// touch point.
-				RaycastHit2D raycastHit = Physics2D.Raycast((Vector2) Camera.main.ScreenToWorldPoint( nextTouch.position ), Vector2.zero );
+				RaycastHit2D raycastHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint( nextTouch.position ), Vector2.zero );
 
 				if( raycastHit.collider != null )
 				{

@@ -88,7 +88,7 @@ public class ImSelectable : MonoBehaviour {
 		yield return new WaitForSeconds (.15f);
 		Transform pos=GetComponent<Transform>();
 		Transform child = pos.FindChild ("signal");
-		GameObject fire = (GameObject) Instantiate (FireSprite, child.position, pos.rotation);
+		GameObject fire = Instantiate (FireSprite, child.position, pos.rotation);
 		Rigidbody2D ridgibody = fire.GetComponent<Rigidbody2D> ();
 		// The push follows the launcher's local right axis, so the current rotation sets the
 		// firing direction.
