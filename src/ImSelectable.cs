@@ -86,13 +86,12 @@ public class ImSelectable : MonoBehaviour {
 	public IEnumerator ShotNowCoroutine(){
 		// The 0.15 second wait lets the sound start before the shot appears.
 		yield return new WaitForSeconds (.15f);
-		Transform pos=GetComponent<Transform>();
-		Transform child = pos.FindChild ("signal");
-		GameObject fire = Instantiate (FireSprite, child.position, pos.rotation);
+		Transform child = transform.FindChild ("signal");
+		GameObject fire = Instantiate (FireSprite, child.position, transform.rotation);
 		Rigidbody2D ridgibody = fire.GetComponent<Rigidbody2D> ();
 		// The push follows the launcher's local right axis, so the current rotation sets the
 		// firing direction.
-		ridgibody.AddForce (new Vector2(pos.right.x*addedForce,pos.right.y*addedForce));
+		ridgibody.AddForce (new Vector2(transform.right.x*addedForce,transform.right.y*addedForce));
 
 	}
 
