@@ -5,7 +5,7 @@ public class ImSelectable : MonoBehaviour {
 	/// <summary>
 	/// Rotation speed in degrees per second, scaled by deltaTime each frame.
 	/// </summary>
-	const int grades = 120;
+	const int degrees = 120;
 	const int  addedForce=150;
 	private bool ImSelected;
 	public int hitIndex;
@@ -56,12 +56,12 @@ public class ImSelectable : MonoBehaviour {
 	public void RotateClockwise(){
 	
 		Debug.Log ("rotando a la derecha");
-		transform.Rotate (0f, 0f, grades * Time.deltaTime);
+		transform.Rotate (0f, 0f, degrees * Time.deltaTime);
 
 	}
 	public void RotateCounterClockwise(){
 		Debug.Log ("rotando a la derecha");
-		transform.Rotate (0f, 0f, -grades * Time.deltaTime);
+		transform.Rotate (0f, 0f, -degrees * Time.deltaTime);
 
 	}
 
@@ -88,10 +88,10 @@ public class ImSelectable : MonoBehaviour {
 		yield return new WaitForSeconds (.15f);
 		Transform child = transform.FindChild ("signal");
 		GameObject fire = Instantiate (FireSprite, child.position, transform.rotation);
-		Rigidbody2D ridgibody = fire.GetComponent<Rigidbody2D> ();
+		Rigidbody2D rigidbody = fire.GetComponent<Rigidbody2D> ();
 		// The push follows the launcher's local right axis, so the current rotation sets the
 		// firing direction.
-		ridgibody.AddForce (new Vector2(transform.right.x*addedForce,transform.right.y*addedForce));
+		rigidbody.AddForce (new Vector2(transform.right.x*addedForce,transform.right.y*addedForce));
 
 	}
 
